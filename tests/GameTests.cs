@@ -69,7 +69,7 @@ public class GameTests
     [Fact]
     public void EnemyTurnsToThePlayerAndMoves()
     {
-        Assert.Contains("enemy (9.95, -0.05, 0.00) 180°", Play("Scenes/Level", ""));
+        Assert.Contains("enemy (9.95, -0.00, 0.00) 180°", Play("Scenes/Level", ""));
     }
 
     [Fact]

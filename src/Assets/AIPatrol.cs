@@ -16,6 +16,6 @@ public class AIPatrol : MonoBehaviour
        var angle = Mathf.Atan2(move.y, move.x) * Mathf.Rad2Deg;
         transform.rotation = Quaternion.Euler(0, 0, angle);
 
-        transform.Translate(speed, speed, 0); 
+        transform.Translate(speed, 0, 0); 
     }
 }
