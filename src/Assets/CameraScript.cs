@@ -69,8 +69,6 @@ public class CameraScript : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D collision)
     {
-        Vector3 scale = Player.transform.localScale;
-
         switch(collision.tag)
         {
             case "Player":
